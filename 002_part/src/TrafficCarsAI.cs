@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// The car shuttles between two points. A Point1 trigger sends it toward point2, and Point2 sends
+/// it back.
+/// </summary>
+public class TrafficCarsAI : MonoBehaviour {
+
+	public GameObject point1;
+
+	public GameObject point2;
+
+	bool boolean;
+
+	void Start () {
+	
+	}
+
+	void Update () {
+		// boolean starts false, so every car first heads for point1.
+		if (boolean) {
+			gameObject.GetComponent<NavMeshAgent> ().SetDestination (point2.transform.position);
+		} else {
+			gameObject.GetComponent<NavMeshAgent> ().SetDestination (point1.transform.position);
+		}
+	}
+
+	void OnTriggerEnter(Collider col){
+		if (col.gameObject.tag == "Point1") {
+			boolean = true;
+		}
+
+		if (col.gameObject.tag == "Point2") {
+			boolean = false;
+		}
+	}
+}
