@@ -20,6 +20,7 @@ public abstract class Play {
 		Console.SetOut (printed);
 		PlayerPrefs.DeleteAll ();
 		Engine.quit = false;
+		Time.timeScale = 1;
 		Scenes.Register ();
 		Engine.Load (0);
 	}

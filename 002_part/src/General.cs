@@ -243,8 +243,8 @@ public class General : MonoBehaviour {
 					once = true;
 				}
 			}
-			Time.timeScale=0;
 			SelectButtonControls();
+			Time.timeScale=0;
 			gameoverpanel.GetComponent<TweenAlpha>().PlayForward();
 			controlspanel.SetActive(false);
 		}
@@ -351,13 +351,13 @@ public class General : MonoBehaviour {
 		Advertisement.Show ();
 		pausegame = true;
 		pausegamepanel.GetComponent<TweenAlpha> ().PlayForward ();
-		Time.timeScale = 0;
-		controlspanel.SetActive (false);
 		
 		if (steeringWheelControl) {
 			SelectButtonControls ();
 			check=true;
 		}
+		Time.timeScale = 0;
+		controlspanel.SetActive (false);
 	}
 
 	public void ResumeGameButton(){
