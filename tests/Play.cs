@@ -56,11 +56,14 @@ public abstract class Play {
 		Assert.Equal ("Level " + n, Application.loadedLevelName);
 	}
 
-	/// <summary>Picks passenger n up at its start station and drives it to its destination.</summary>
+	/// <summary>
+	/// Picks passenger n up at its start station and drives it to its destination, stopping where
+	/// the rickshaw comes to touch the destination's trigger.
+	/// </summary>
 	protected static void Deliver (int n) {
 		Scenes.Drive (0, 40 * n - 20);
 		Engine.Run (2.5f);
-		Scenes.Drive (0, 40 * n);
+		Scenes.Drive (0, 40 * n - 3.5f);
 	}
 
 	protected int Count (string line) {
