@@ -165,7 +165,7 @@ public class General : MonoBehaviour {
 
 		// In the inner camera, an unlocked song plays once per switch into that view; toggleCamera
 		// clears once2. While the song is locked, 30 s spent in this view brings up the video
-		// offer.
+		// offer once.
 		if(innercam.activeInHierarchy){
 			if(PlayerPrefs.GetInt("FullSong")==1){
 				if(!once2){
@@ -176,9 +176,9 @@ public class General : MonoBehaviour {
 			else{
 				if(songtimer >= 0){
 					songtimer -= Time.deltaTime;
-				}
-				if(songtimer <= 0){
-					viewvideoadlabel.SetActive(true);
+					if(songtimer <= 0){
+						viewvideoadlabel.SetActive(true);
+					}
 				}
 			}
 		}
