@@ -183,8 +183,8 @@ public class General : MonoBehaviour {
 			}
 		}
 
-		// FullSong is stored 15 s of scaled time after the offer is clicked. Time.deltaTime is 0
-		// at timeScale 0, so the countdown stalls while the game is paused.
+		// FullSong is stored 15 s of scaled time after a click on the offer shows a video.
+		// Time.deltaTime is 0 at timeScale 0, so the countdown stalls while the game is paused.
 		if(videoadisshowing){
 			if(videoadtimer >= 0){
 				videoadtimer -= Time.deltaTime;
@@ -308,11 +308,10 @@ public class General : MonoBehaviour {
 	}
 
 	public void OnLabelClick(){
-		videoadisshowing = true;
-
 		viewvideoadlabel.SetActive(false);
 		if(HZVideoAd.isAvailable("default")){
 			HZVideoAd.show("default");
+			videoadisshowing = true;
 		}
 	}
 
