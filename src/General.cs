@@ -55,7 +55,7 @@ public class General : MonoBehaviour {
 	/// </summary>
 	public static int passengercounters;
 
-	int passengercounter;
+	int requiredpassengers;
 
 	bool gameover;
 
@@ -67,11 +67,11 @@ public class General : MonoBehaviour {
 
 	bool once;
 
-	bool once2;
+	bool songplayed;
 
 	bool quitgamead;
 
-	bool check;
+	bool restoresteering;
 
 	float levelcompletiontimer = 2.0f;
 
@@ -90,63 +90,63 @@ public class General : MonoBehaviour {
 		// of these leaves it at 0, which equals the reset counter, so the level completes after
 		// the 2 s delay.
 		if(Application.loadedLevelName == ("Level 1")){
-			passengercounter = 1;
+			requiredpassengers = 1;
 		}
 
 		if(Application.loadedLevelName == ("Level 2")){
-			passengercounter = 1;
+			requiredpassengers = 1;
 		}
 
 		if(Application.loadedLevelName == ("Level 3")){
-			passengercounter = 2;
+			requiredpassengers = 2;
 		}
 
 		if(Application.loadedLevelName == ("Level 4")){
-			passengercounter = 2;
+			requiredpassengers = 2;
 		}
 
 		if(Application.loadedLevelName == ("Level 5")){
-			passengercounter = 3;
+			requiredpassengers = 3;
 		}
 
 		if(Application.loadedLevelName == ("Level 6")){
-			passengercounter = 3;
+			requiredpassengers = 3;
 		}
 
 		if(Application.loadedLevelName == ("Level 7")){
-			passengercounter = 4;
+			requiredpassengers = 4;
 		}
 
 		if(Application.loadedLevelName == ("Level 8")){
-			passengercounter = 4;
+			requiredpassengers = 4;
 		}
 
 		if(Application.loadedLevelName == ("Level 9")){
-			passengercounter = 5;
+			requiredpassengers = 5;
 		}
 
 		if(Application.loadedLevelName == ("Level 10")){
-			passengercounter = 5;
+			requiredpassengers = 5;
 		}
 
 		if(Application.loadedLevelName == ("Level 11")){
-			passengercounter = 2;
+			requiredpassengers = 2;
 		}
 
 		if(Application.loadedLevelName == ("Level 12")){
-			passengercounter = 2;
+			requiredpassengers = 2;
 		}
 
 		if(Application.loadedLevelName == ("Level 13")){
-			passengercounter = 3;
+			requiredpassengers = 3;
 		}
 
 		if(Application.loadedLevelName == ("Level 14")){
-			passengercounter = 3;
+			requiredpassengers = 3;
 		}
 
 		if(Application.loadedLevelName == ("Level 15")){
-			passengercounter = 7;
+			requiredpassengers = 7;
 		}
 	
 	}
@@ -164,13 +164,13 @@ public class General : MonoBehaviour {
 		}
 
 		// In the inner camera, an unlocked song plays once per switch into that view; toggleCamera
-		// clears once2. While the song is locked, 30 s spent in this view brings up the video
+		// clears songplayed. While the song is locked, 30 s spent in this view brings up the video
 		// offer once.
 		if(innercam.activeInHierarchy){
 			if(PlayerPrefs.GetInt("FullSong")==1){
-				if(!once2){
+				if(!songplayed){
 					innercam.GetComponent<AudioSource>().PlayOneShot(fullsong);
-					once2 = true;
+					songplayed = true;
 				}
 			}
 			else{
@@ -205,7 +205,7 @@ public class General : MonoBehaviour {
 		speedLabel.text = rickshaw.GetComponent<RCCCarControllerV2>().speed.ToString("0");
 
 		// For example, Level 5 needs 3 passengers; after 1 delivery this shows 3 − 1 = 2.
-		passengersRemainingLabel.text = (passengercounter - passengercounters).ToString();
+		passengersRemainingLabel.text = (requiredpassengers - passengercounters).ToString();
 		
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			Time.timeScale = 0;
@@ -215,7 +215,7 @@ public class General : MonoBehaviour {
 
 		// Completion waits 2 s of scaled time after the last drop-off, so the drop-off can play
 		// before the panel appears.
-		if (passengercounters == passengercounter) {
+		if (passengercounters == requiredpassengers) {
 			if(levelcompletiontimer>=0){
 				levelcompletiontimer -= Time.deltaTime;
 			}
@@ -327,7 +327,7 @@ public class General : MonoBehaviour {
 		if (maincamera.activeInHierarchy) {
 			innercam.SetActive(true);
 			maincamera.SetActive(false);
-			once2 = false;
+			songplayed = false;
 		} else {
 			innercam.SetActive(false);
 			maincamera.SetActive(true);
@@ -343,8 +343,8 @@ public class General : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The steering-wheel UI is swapped for buttons during the pause; check makes ResumeGameButton
-	/// restore the steering wheel.
+	/// The steering-wheel UI is swapped for buttons during the pause; restoresteering makes
+	/// ResumeGameButton restore the steering wheel.
 	/// </summary>
 	public void PauseGameButton(){
 		Advertisement.Show ();
@@ -353,7 +353,7 @@ public class General : MonoBehaviour {
 		
 		if (steeringWheelControl) {
 			SelectButtonControls ();
-			check=true;
+			restoresteering=true;
 		}
 		Time.timeScale = 0;
 		controlspanel.SetActive (false);
@@ -365,7 +365,7 @@ public class General : MonoBehaviour {
 		Time.timeScale = 1;
 		controlspanel.SetActive (true);
 
-		if(check){
+		if(restoresteering){
 			SelectSteeringControls ();
 		}
 

@@ -60,9 +60,9 @@ public class PassengerAI : MonoBehaviour {
 
 	}
 
-	void OnTriggerEnter(Collider sam){
+	void OnTriggerEnter(Collider col){
 
-		if (sam.gameObject.tag == "Vehicle") {
+		if (col.gameObject.tag == "Vehicle") {
 			onboard = true;
 			// The passenger is parked at the origin while riding. Disabling the collider stops the
 			// vehicle from boarding it again.

@@ -10,15 +10,15 @@ public class TrafficCarsAI : MonoBehaviour {
 
 	public GameObject point2;
 
-	bool boolean;
+	bool headingtopoint2;
 
 	void Start () {
 	
 	}
 
 	void Update () {
-		// boolean starts false, so every car first heads for point1.
-		if (boolean) {
+		// headingtopoint2 starts false, so every car first heads for point1.
+		if (headingtopoint2) {
 			gameObject.GetComponent<NavMeshAgent> ().SetDestination (point2.transform.position);
 		} else {
 			gameObject.GetComponent<NavMeshAgent> ().SetDestination (point1.transform.position);
@@ -27,11 +27,11 @@ public class TrafficCarsAI : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col){
 		if (col.gameObject.tag == "Point1") {
-			boolean = true;
+			headingtopoint2 = true;
 		}
 
 		if (col.gameObject.tag == "Point2") {
-			boolean = false;
+			headingtopoint2 = false;
 		}
 	}
 }
