@@ -89,63 +89,63 @@ public class General : MonoBehaviour {
 		// Sets the passengers required for the level, chosen by scene name. A name matching none
 		// of these leaves it at 0, which equals the reset counter, so the level completes after
 		// the 2 s delay.
-		if(Application.loadedLevelName == ("Level 1")){
+		if(Application.loadedLevelName == "Level 1"){
 			requiredpassengers = 1;
 		}
 
-		if(Application.loadedLevelName == ("Level 2")){
+		if(Application.loadedLevelName == "Level 2"){
 			requiredpassengers = 1;
 		}
 
-		if(Application.loadedLevelName == ("Level 3")){
+		if(Application.loadedLevelName == "Level 3"){
 			requiredpassengers = 2;
 		}
 
-		if(Application.loadedLevelName == ("Level 4")){
+		if(Application.loadedLevelName == "Level 4"){
 			requiredpassengers = 2;
 		}
 
-		if(Application.loadedLevelName == ("Level 5")){
+		if(Application.loadedLevelName == "Level 5"){
 			requiredpassengers = 3;
 		}
 
-		if(Application.loadedLevelName == ("Level 6")){
+		if(Application.loadedLevelName == "Level 6"){
 			requiredpassengers = 3;
 		}
 
-		if(Application.loadedLevelName == ("Level 7")){
+		if(Application.loadedLevelName == "Level 7"){
 			requiredpassengers = 4;
 		}
 
-		if(Application.loadedLevelName == ("Level 8")){
+		if(Application.loadedLevelName == "Level 8"){
 			requiredpassengers = 4;
 		}
 
-		if(Application.loadedLevelName == ("Level 9")){
+		if(Application.loadedLevelName == "Level 9"){
 			requiredpassengers = 5;
 		}
 
-		if(Application.loadedLevelName == ("Level 10")){
+		if(Application.loadedLevelName == "Level 10"){
 			requiredpassengers = 5;
 		}
 
-		if(Application.loadedLevelName == ("Level 11")){
+		if(Application.loadedLevelName == "Level 11"){
 			requiredpassengers = 2;
 		}
 
-		if(Application.loadedLevelName == ("Level 12")){
+		if(Application.loadedLevelName == "Level 12"){
 			requiredpassengers = 2;
 		}
 
-		if(Application.loadedLevelName == ("Level 13")){
+		if(Application.loadedLevelName == "Level 13"){
 			requiredpassengers = 3;
 		}
 
-		if(Application.loadedLevelName == ("Level 14")){
+		if(Application.loadedLevelName == "Level 14"){
 			requiredpassengers = 3;
 		}
 
-		if(Application.loadedLevelName == ("Level 15")){
+		if(Application.loadedLevelName == "Level 15"){
 			requiredpassengers = 7;
 		}
 	
@@ -262,46 +262,46 @@ public class General : MonoBehaviour {
 			controlspanel.SetActive(false);
 
 			// Level N stores the key "Level(N+1)" as 1. Level 15 unlocks nothing.
-			if(Application.loadedLevelName == ("Level 1")){
+			if(Application.loadedLevelName == "Level 1"){
 				PlayerPrefs.SetInt("Level2",1);
 			}
-			if(Application.loadedLevelName == ("Level 2")){
+			if(Application.loadedLevelName == "Level 2"){
 				PlayerPrefs.SetInt("Level3",1);
 			}
-			if(Application.loadedLevelName == ("Level 3")){
+			if(Application.loadedLevelName == "Level 3"){
 				PlayerPrefs.SetInt("Level4",1);
 			}
-			if(Application.loadedLevelName == ("Level 4")){
+			if(Application.loadedLevelName == "Level 4"){
 				PlayerPrefs.SetInt("Level5",1);
 			}
-			if(Application.loadedLevelName == ("Level 5")){
+			if(Application.loadedLevelName == "Level 5"){
 				PlayerPrefs.SetInt("Level6",1);
 			}
-			if(Application.loadedLevelName == ("Level 6")){
+			if(Application.loadedLevelName == "Level 6"){
 				PlayerPrefs.SetInt("Level7",1);
 			}
-			if(Application.loadedLevelName == ("Level 7")){
+			if(Application.loadedLevelName == "Level 7"){
 				PlayerPrefs.SetInt("Level8",1);
 			}
-			if(Application.loadedLevelName == ("Level 8")){
+			if(Application.loadedLevelName == "Level 8"){
 				PlayerPrefs.SetInt("Level9",1);
 			}
-			if(Application.loadedLevelName == ("Level 9")){
+			if(Application.loadedLevelName == "Level 9"){
 				PlayerPrefs.SetInt("Level10",1);
 			}
-			if(Application.loadedLevelName == ("Level 10")){
+			if(Application.loadedLevelName == "Level 10"){
 				PlayerPrefs.SetInt("Level11",1);
 			}
-			if(Application.loadedLevelName == ("Level 11")){
+			if(Application.loadedLevelName == "Level 11"){
 				PlayerPrefs.SetInt("Level12",1);
 			}
-			if(Application.loadedLevelName == ("Level 12")){
+			if(Application.loadedLevelName == "Level 12"){
 				PlayerPrefs.SetInt("Level13",1);
 			}
-			if(Application.loadedLevelName == ("Level 13")){
+			if(Application.loadedLevelName == "Level 13"){
 				PlayerPrefs.SetInt("Level14",1);
 			}
-			if(Application.loadedLevelName == ("Level 14")){
+			if(Application.loadedLevelName == "Level 14"){
 				PlayerPrefs.SetInt("Level15",1);
 			}
 		}
