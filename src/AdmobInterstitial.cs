@@ -1,14 +1,9 @@
-[System.Serializable]
 public class AdmobInterstitial : UnityEngine.MonoBehaviour
 {
     public bool bol_ = true;
-    [System.NonSerialized]
     private static AdmobInterstitial s_Controller;
-    [System.NonSerialized]
     private static UnityEngine.AndroidJavaObject jo;
-    [System.NonSerialized]
     private static int iTime;
-    [System.NonSerialized]
     public static string InterUnit_Id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
     void Awake()
